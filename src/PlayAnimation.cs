@@ -232,12 +232,9 @@ public class PlayAnimation : MonoBehaviour {
 		if (isPlayerLeftFacing) 
 		{
 			// Attacks are allowed while health is at or above zero and the game is not paused.
-			// Only the left branch clears its facing flag, so another attack to the left needs the
-			// "fightleft" trigger to be entered again.
 			if (anim != null && currentPlayerHealth >=0 && !isGamePaused) 
 			{
 				anim.SetInteger ("fightleft", 1);
-				isPlayerLeftFacing = false;
 				isPlayerAttacking = true;
 				am.swordFirghtSound.Play();
 				

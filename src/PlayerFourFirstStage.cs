@@ -201,7 +201,7 @@ public class PlayerFourFirstStage : MonoBehaviour
 		// are ignored.
 		if(jumpvalue == 1 && !isPlayerJump)
 		{
-		
+			isPlayerJumpedForFlyStopMusic = true;
 			StartCoroutine(JumpControlling(1.3f));
 			}
 

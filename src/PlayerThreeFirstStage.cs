@@ -576,7 +576,7 @@ public class PlayerThreeFirstStage : MonoBehaviour {
                 //Player Shifting Down side
                 Vector3 position = new Vector3(0, -0.5f, 0);
                 Player.transform.position += position;
-                 anim.SetInteger("playerdiedright", 1);
+                 anim.SetInteger("playerdiedleft", 1);
                  StartCoroutine(LoadDelayLevel("DiedWithArrow", 0.5f));
                 
 
