@@ -42,7 +42,7 @@ namespace UnityEngine
 			gameObject.destroyed = true;
 			foreach (GameObject child in Objects)
 			{
-				if (child.transform.parent == gameObject.transform)
+				if (ReferenceEquals(child.transform.parent, gameObject.transform))
 				{
 					Remove(child);
 				}
