@@ -140,7 +140,7 @@ public static class Scenes
 		Set(stage, "groundPoint", groundPoints);
 		Set(stage, "groundRadious", 0.2f);
 		Set(stage, "whatIsGround", (LayerMask)(1 << GroundLayer));
-		Set(stage, "jumpForce", 300f);
+		Set(stage, "jumpForce", 250f);
 	}
 
 	static GameObject Trigger(string name, string tag)
