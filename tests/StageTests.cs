@@ -47,7 +47,7 @@ public class StageTests : Play
 		Do("wait 0.1");
 		Assert.Equal(died, Application.loadedLevelName);
 		Assert.Equal(500, PlayerPrefs.GetInt("DiedScore"));
-		Assert.Equal("00:01:01", PlayerPrefs.GetString("gameplayedtime"));
+		Assert.Equal("00:01:01", PlayerPrefs.All["gameplayedtime"]);
 		Assert.True(Ended);
 	}
 

@@ -72,11 +72,6 @@ namespace GoogleMobileAds.Api
 			client.LoadAd(request);
 		}
 
-		public bool IsLoaded()
-		{
-			return client.IsLoaded();
-		}
-
 		public void Show()
 		{
 			client.ShowInterstitial();

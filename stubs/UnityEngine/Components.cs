@@ -61,12 +61,6 @@ namespace UnityEngine
 			integers[name] = value;
 		}
 
-		public int GetInteger(string name)
-		{
-			int value;
-			return integers.TryGetValue(name, out value) ? value : 0;
-		}
-
 		public void SetTrigger(string name)
 		{
 			triggers.Add(name);

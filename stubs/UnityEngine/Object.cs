@@ -200,11 +200,6 @@ namespace UnityEngine
 			get { return destroyed || gameObject.destroyed; }
 		}
 
-		public string tag
-		{
-			get { return gameObject.tag; }
-		}
-
 		public Transform transform
 		{
 			get { return gameObject.transform; }

@@ -141,12 +141,6 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out text) && float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : 0f;
 		}
 
-		public static string GetString(string key)
-		{
-			string text;
-			return Values.TryGetValue(key, out text) ? text : "";
-		}
-
 		public static void DeleteAll()
 		{
 			Values.Clear();
