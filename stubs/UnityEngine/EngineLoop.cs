@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's player loop: the scene's objects, the frame, coroutines and the
-// 2D physics step. Step is the one host-only entry: the host calls it where Unity's player would.
+// 2D physics step. Step, PressKey and Objects are for the host, which plays the part of Unity's player.
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
