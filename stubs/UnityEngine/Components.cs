@@ -182,6 +182,7 @@ namespace UnityEngine
 		internal static void Step()
 		{
 			float dt = EngineLoop.FixedDeltaTime;
+			List<Collider2D> colliders = Colliders();
 			foreach (GameObject gameObject in EngineLoop.Objects)
 			{
 				Rigidbody2D body = gameObject.GetComponent<Rigidbody2D>();
@@ -199,7 +200,7 @@ namespace UnityEngine
 				if (box != null && body.velocity.y < 0f)
 				{
 					float half = box.size.y / 2f;
-					foreach (Collider2D solid in Colliders())
+					foreach (Collider2D solid in colliders)
 					{
 						BoxCollider2D ground = solid as BoxCollider2D;
 						if (ground == null || ground.isTrigger || ground.gameObject == gameObject)

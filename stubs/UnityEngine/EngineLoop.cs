@@ -167,7 +167,7 @@ namespace UnityEngine
 		static void Call(MonoBehaviour script, string method)
 		{
 			MethodInfo info = script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null);
-			if (info != null && script.gameObject.activeInHierarchy)
+			if (info != null)
 			{
 				info.Invoke(script, BindingFlags.DoNotWrapExceptions, null, null, null);
 			}
