@@ -198,6 +198,7 @@ public class PlayAnimation : MonoBehaviour {
 
 
 		if (Input.GetKeyDown (KeyCode.Escape)) {
+			Time.timeScale = 1;
 			Application.LoadLevel("MenuScreen");
 		}
 
@@ -557,7 +558,8 @@ public class PlayAnimation : MonoBehaviour {
 	{
 		isCoroutineRunning = true;
 		yield return new WaitForSeconds (_delay);
-		anim.SetInteger (_name, 0);
+		anim.SetInteger ("fightleft", 0);
+		anim.SetInteger ("fightright", 0);
 		am.swordFirghtSound.Stop ();
 		isCoroutineRunning = false;
 	}

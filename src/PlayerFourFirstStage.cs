@@ -162,6 +162,7 @@ public class PlayerFourFirstStage : MonoBehaviour
 
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			
+			Time.timeScale = 1;
 			Application.LoadLevel ("MenuScreen");
 		}
 
@@ -220,7 +221,7 @@ public class PlayerFourFirstStage : MonoBehaviour
 				isPlayerAttacking = true;
 				
 				// A second attack while the 0.4 s reset is pending starts no new reset, so the
-				// animator parameter returns to 0 on the first timer.
+				// attack parameters return to 0 on the first timer.
 				if (!isCoroutineRunning) {
 					StartCoroutine (IdleStatePlayer ("fightleft", 0.4f));
 					
@@ -709,7 +710,8 @@ public class PlayerFourFirstStage : MonoBehaviour
 	{
 		isCoroutineRunning = true;
 		yield return new WaitForSeconds(_delay);
-		anim.SetInteger(_name, 0);
+		anim.SetInteger("fightleft", 0);
+		anim.SetInteger("fightright", 0);
 		am.swordFirghtSound.Stop ();
 		isCoroutineRunning = false;
 		

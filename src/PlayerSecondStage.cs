@@ -212,6 +212,7 @@ public class PlayerSecondStage : MonoBehaviour {
 		// Quit The Game
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
+			Time.timeScale = 1f;
 			Application.LoadLevel("MenuScreen");
 		}
 		UpdateTimerUI();
@@ -260,7 +261,7 @@ public class PlayerSecondStage : MonoBehaviour {
 			isPlayerAttacking = true;
 			
 			// While an IdleStatePlayer coroutine is pending, repeat presses start none, so the
-			// fight integer resets 0.4 s after the first press.
+			// fight integers reset 0.4 s after the first press.
 			if(!isCoroutineRunning)
 			{
 			StartCoroutine(IdleStatePlayer("fightleft",0.4f));
@@ -669,7 +670,8 @@ public class PlayerSecondStage : MonoBehaviour {
 		yield return new WaitForSeconds(_delay);
 
 
-		anim.SetInteger(_name,0);
+		anim.SetInteger("fightleft",0);
+		anim.SetInteger("fightright",0);
 		am.swordFirghtSound.Stop();
 		isCoroutineRunning =false;
 	}

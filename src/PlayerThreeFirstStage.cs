@@ -254,6 +254,7 @@ public class PlayerThreeFirstStage : MonoBehaviour {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             //Going To Menu Scene
+            Time.timeScale = 1;
             Application.LoadLevel("MenuScreen");
         }
 
@@ -605,6 +606,14 @@ public class PlayerThreeFirstStage : MonoBehaviour {
         {
             currentPlayerHealth -= 2;
         }
+        if ((other.gameObject.tag == "createrleft" || other.gameObject.tag == "createrright") && currentPlayerHealth <= 0)
+        {
+            PlayerPrefs.SetString("gameplayedtime", gamePlayedTime);
+            am.mainPlayerDied.Play();
+            Player.transform.position += new Vector3(0, -0.5f, 0);
+            anim.SetInteger(other.gameObject.tag == "createrleft" ? "playerdiedright" : "playerdiedleft", 1);
+            StartCoroutine(LoadDelayLevel("DiedWithArrow", 0.5f));
+        }
 
         //FOR GENERATOR MECHANISM;
 
@@ -861,7 +870,8 @@ public class PlayerThreeFirstStage : MonoBehaviour {
     {
         isCoroutineRunning = true;
         yield return new WaitForSeconds(_delay);
-        anim.SetInteger(_name, 0);
+        anim.SetInteger("fightleft", 0);
+        anim.SetInteger("fightright", 0);
         am.swordFirghtSound.Stop();
         isCoroutineRunning = false;
     }

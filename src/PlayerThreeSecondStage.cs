@@ -261,6 +261,7 @@ public class PlayerThreeSecondStage : MonoBehaviour
         //Here we go back to the menu
         if (Input.GetKeyDown(KeyCode.Escape))
         {
+            Time.timeScale = 1;
             Application.LoadLevel("MenuScreen");
         }
 
@@ -630,8 +631,8 @@ public class PlayerThreeSecondStage : MonoBehaviour
 
         }
 
-        // Each touch with a creater costs 2 health, with no death check here. A later enemy hit
-        // can then find health already below zero.
+        // Each touch with a creater costs 2 health; at 0 or below the player dies as from an
+        // arrow.
         if (other.gameObject.tag == "createrleft")
         {
 
@@ -644,6 +645,14 @@ public class PlayerThreeSecondStage : MonoBehaviour
 
             currentPlayerHealth -= 2f;
 
+        }
+        if ((other.gameObject.tag == "createrleft" || other.gameObject.tag == "createrright") && currentPlayerHealth <= 0f)
+        {
+            PlayerPrefs.SetString("gameplayedtime",gamePlayedTime);
+            am.mainPlayerDied.Play();
+            Player.transform.position = Player.transform.position + new Vector3(0f, -0.5f, 0f);
+            anim.SetInteger(other.gameObject.tag == "createrleft" ? "playerdiedright" : "playerdiedleft", 1);
+            StartCoroutine(LoadDelayLevel("DiedWithArrow", 0.5f));
         }
 
 
@@ -930,7 +939,8 @@ public class PlayerThreeSecondStage : MonoBehaviour
 
         isCoroutineRunning = true;
         yield return new WaitForSeconds(_delay);
-        anim.SetInteger(_name, 0);
+        anim.SetInteger("fightleft", 0);
+        anim.SetInteger("fightright", 0);
         am.swordFirghtSound.Stop();
         isCoroutineRunning = false;
 

@@ -238,6 +238,7 @@ public class PlayerTwoFirstStage : MonoBehaviour {
         //Back button function:
         if (Input.GetKeyDown(KeyCode.Escape))
         {
+            Time.timeScale = 1;
             Application.LoadLevel("MenuScreen");
         }
         UpdateTimerUI();
@@ -560,8 +561,8 @@ public class PlayerTwoFirstStage : MonoBehaviour {
         if (other.gameObject.tag == "createrleft")
         {
             print("Yes creater left is working properly:");
-            // Every time the player enters a creater trigger, 1.5 health is lost. This path never
-            // checks for death.
+            // Every time the player enters a creater trigger, 1.5 health is lost; at 0 or below
+            // the player dies as from an arrow.
             currentPlayerHealth = currentPlayerHealth - 1.5f;
         }
 
@@ -570,6 +571,15 @@ public class PlayerTwoFirstStage : MonoBehaviour {
         {
             print("Yes creater right is working properly:");
             currentPlayerHealth = currentPlayerHealth - 1.5f;
+        }
+
+        if ((other.gameObject.tag == "createrleft" || other.gameObject.tag == "createrright") && currentPlayerHealth <= 0.0f)
+        {
+            am.mainPlayerDied.Play();
+            PlayerPrefs.SetString("gameplayedtime", this.gamePlayedTime);
+            player.transform.position = player.transform.position + new Vector3(0, -0.5f, 0);
+            anim.SetInteger(other.gameObject.tag == "createrleft" ? "playerdiedright" : "playerdiedleft", 1);
+            StartCoroutine(LoadDelayLevel("DiedWithArrow", 0.5f));
         }
 
 
@@ -736,7 +746,8 @@ public class PlayerTwoFirstStage : MonoBehaviour {
     {
         isCoroutineRunning = true;
         yield return new WaitForSeconds(_delay);
-        anim.SetInteger(_name, 0);
+        anim.SetInteger("fightleft", 0);
+        anim.SetInteger("fightright", 0);
         am.swordFirghtSound.Stop();
         isCoroutineRunning = false;
 

@@ -186,6 +186,7 @@ public class PlayerTwoSecondStage : MonoBehaviour {
 
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
+			Time.timeScale = 1;
 			Application.LoadLevel("MenuScreen");
 		}
 
@@ -473,7 +474,7 @@ public class PlayerTwoSecondStage : MonoBehaviour {
 			}
 		}
 
-		// Hazards cost 2 health per touch with no death check here.
+		// Hazards cost 2 health per touch; at 0 or below the player dies as from an arrow.
 		if(other.gameObject.tag=="createrleft")
 		{
 			print("Yes creater left is working properly:");
@@ -486,6 +487,15 @@ public class PlayerTwoSecondStage : MonoBehaviour {
 			
 			print("Yes creater right is working properly:");
 			currentPlayerHealth-=2f;
+		}
+
+		if((other.gameObject.tag=="createrleft" || other.gameObject.tag=="createrright") && currentPlayerHealth<=0f)
+		{
+			am.mainPlayerDied.Play();
+			PlayerPrefs.SetString("gameplayedtime",gamePlayedTime);
+			player.transform.position+=new Vector3(0f,-0.5f,0f);
+			anim.SetInteger(other.gameObject.tag=="createrleft" ? "playerdiedright" : "playerdiedleft",1);
+			StartCoroutine(LoadDelayLevel("DiedWithArrow",0.5f));
 		}
 
 
@@ -628,7 +638,8 @@ public class PlayerTwoSecondStage : MonoBehaviour {
 	{
 		isCoroutineRunning = true;
 		yield return new WaitForSeconds (_delay);
-		anim.SetInteger (_name, 0);
+		anim.SetInteger ("fightleft", 0);
+		anim.SetInteger ("fightright", 0);
 		am.swordFirghtSound.Stop();
 		isCoroutineRunning = false;
 	}

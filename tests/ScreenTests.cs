@@ -97,14 +97,22 @@ public class ScreenTests : Play
 		Assert.Equal("01:02:00", Seen("timeshower text"));
 	}
 
-	[Fact]
-	public void EscapeLoadsTheMenu()
+	[Theory]
+	[InlineData("LevelOne_Firststage")]
+	[InlineData("LevelOne_Secondstage")]
+	[InlineData("LevelTwo_firststage")]
+	[InlineData("LevelTwo_secondstage")]
+	[InlineData("LevelThreee_stagefirst")]
+	[InlineData("LevelThreee_stagesecond")]
+	[InlineData("LevelFour_stagefirst")]
+	public void EscapeWhilePausedLoadsTheMenuRunning(string scene)
 	{
-		Start("LevelTwo_secondstage");
-		Do("key Escape");
-		Assert.Equal("LevelTwo_secondstage", Application.loadedLevelName);
+		Start(scene);
+		Do("press gamePlayPause", "key Escape");
+		Assert.Equal(scene, Application.loadedLevelName);
 		Do("wait 0.1");
 		Assert.Equal("MenuScreen", Application.loadedLevelName);
+		Assert.Equal(1f, Time.timeScale);
 		Assert.True(Ended);
 	}
 

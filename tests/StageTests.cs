@@ -36,9 +36,13 @@ public class StageTests : Play
 	[InlineData("LevelThreee_stagefirst", "levelfourth", "dangerwholeright", 0.7f, "DiedWithDanger")]
 	[InlineData("LevelThreee_stagesecond", "levelfifth", "Snake", 0.3f, "DiedWithSnake")]
 	[InlineData("LevelFour_stagefirst", "levelsix", "fatvillen", 0.5f, "DiedWithFatVillen")]
+	[InlineData("LevelTwo_firststage", "levelsecond", "createrleft", 0.5f, "DiedWithArrow")]
+	[InlineData("LevelTwo_secondstage", "levelthird", "createrright", 0.5f, "DiedWithArrow")]
+	[InlineData("LevelThreee_stagefirst", "levelfourth", "createrleft", 0.5f, "DiedWithArrow")]
+	[InlineData("LevelThreee_stagesecond", "levelfifth", "createrright", 0.5f, "DiedWithArrow")]
 	public void DeathLoadsItsSceneWithTheScoreAndTime(string scene, string from, string killer, float delay, string died)
 	{
-		PlayerPrefs.SetFloat(from + "health", 2f);
+		PlayerPrefs.SetFloat(from + "health", 1.5f);
 		PlayerPrefs.SetInt(from + "score", 500);
 		PlayerPrefs.SetFloat("secondcount", 61f);
 		Start(scene);
