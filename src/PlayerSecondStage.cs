@@ -156,19 +156,19 @@ public class PlayerSecondStage : MonoBehaviour {
 
 		float rightBorder = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, dist)).x - (dim.x / 2);
 
-		float topBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, dist)).y + (dim.y / 2);
+		float bottomBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, dist)).y + (dim.y / 2);
 
-		float bottomBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 1, dist)).y - (dim.y / 2);	
+		float topBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 1, dist)).y - (dim.y / 2);	
 
  		//PLAYER MOVEMENT STARTS HERE
 		if(!isleftEnemydied && !isrightEnemydied && isPlayerRunning || isleftEnemydied && !isrightEnemydied && isPlayerRunning || !isleftEnemydied && isrightEnemydied && isPlayerRunning)
 		{
-		transform.position = new Vector3(Mathf.Clamp(transform.position.x,leftBorder+1.1f,rightBorder-1.1f),Mathf.Clamp(transform.position.y,topBorder,bottomBorder),transform.position.z);
+		transform.position = new Vector3(Mathf.Clamp(transform.position.x,leftBorder+1.1f,rightBorder-1.1f),Mathf.Clamp(transform.position.y,bottomBorder,topBorder),transform.position.z);
 		}
 
 		if(!isPlayerRunning)
 		{
-		transform.position = new Vector3(Mathf.Clamp(transform.position.x,leftBorder,rightBorder),Mathf.Clamp(transform.position.y,topBorder,bottomBorder),transform.position.z);
+		transform.position = new Vector3(Mathf.Clamp(transform.position.x,leftBorder,rightBorder),Mathf.Clamp(transform.position.y,bottomBorder,topBorder),transform.position.z);
 		}
 		//player movement ends
 
@@ -178,7 +178,7 @@ public class PlayerSecondStage : MonoBehaviour {
 		{
 			// With both enemies dead the camera borders are replaced by fixed world limits of -7
 			// to 10 on x.
-			transform.position = new Vector3(Mathf.Clamp(transform.position.x,-7f,10f),Mathf.Clamp(transform.position.y,topBorder,bottomBorder),transform.position.z);
+			transform.position = new Vector3(Mathf.Clamp(transform.position.x,-7f,10f),Mathf.Clamp(transform.position.y,bottomBorder,topBorder),transform.position.z);
 			if(arraowIndication != null)
 			{
 			arraowIndication.SetActive(true);

@@ -196,20 +196,18 @@ public class PlayerTwoFirstStage : MonoBehaviour {
         float distance = (transform.position - Camera.main.transform.position).z;
         float leftBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, distance)).x + playerSize.x / 2;
         float rightBorder = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, distance)).x - playerSize.x / 2;
-        // topBorder is taken from the bottom of the viewport and bottomBorder from the top. In
-        // these clamps the first acts as the minimum and the second as the maximum.
-        float topBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, distance)).y + playerSize.y / 2;
-        float bottomBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 1, distance)).y - playerSize.y / 2;
+        float bottomBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, distance)).y + playerSize.y / 2;
+        float topBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 1, distance)).y - playerSize.y / 2;
 
         // While running with at most one enemy dead, the player is kept 1.1 units inside each
         // screen edge. When standing still, the full screen edges apply.
         if ((!isleftEnemydied && !isrightEnemydied && isPlayerRunning) || (isleftEnemydied && !isrightEnemydied && isPlayerRunning) || (!isleftEnemydied && isrightEnemydied && isPlayerRunning))
         {
-			transform.position = new Vector3(Mathf.Clamp(transform.position.x, leftBorder + 1.1f, rightBorder - 1.1f), Mathf.Clamp(transform.position.y, topBorder, bottomBorder), transform.position.z);
+			transform.position = new Vector3(Mathf.Clamp(transform.position.x, leftBorder + 1.1f, rightBorder - 1.1f), Mathf.Clamp(transform.position.y, bottomBorder, topBorder), transform.position.z);
         }
 		
 		if(!isPlayerRunning){
-			transform.position = new Vector3(Mathf.Clamp(transform.position.x, leftBorder, rightBorder), Mathf.Clamp(transform.position.y, topBorder, bottomBorder), transform.position.z);
+			transform.position = new Vector3(Mathf.Clamp(transform.position.x, leftBorder, rightBorder), Mathf.Clamp(transform.position.y, bottomBorder, topBorder), transform.position.z);
 		}
 		
 		
@@ -218,7 +216,7 @@ public class PlayerTwoFirstStage : MonoBehaviour {
         // above. arrowonce makes the indication sound play only once.
         if (isleftEnemydied && isrightEnemydied)
         {
-            transform.position = new Vector3(Mathf.Clamp(transform.position.x, -7f, 10f), Mathf.Clamp(transform.position.y, topBorder, bottomBorder), transform.position.z);
+            transform.position = new Vector3(Mathf.Clamp(transform.position.x, -7f, 10f), Mathf.Clamp(transform.position.y, bottomBorder, topBorder), transform.position.z);
             if (arraowIndication != null)
             {
                 arraowIndication.SetActive(true);

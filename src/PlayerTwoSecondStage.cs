@@ -132,14 +132,14 @@ public class PlayerTwoSecondStage : MonoBehaviour {
 
 		// maxPlayerHealth must be non-zero in the inspector or the fill becomes NaN or infinite.
 		HealthBarImage.fillAmount=currentPlayerHealth/maxPlayerHealth;
-		Vector3 screenbound = renderer.bounds.size;
+		Vector3 playerSize = renderer.bounds.size;
 		float viewDistance = transform.position.z - Camera.main.transform.position.z;
 		// Borders are inset by half the sprite size so the whole sprite stays on screen at the
 		// player's depth.
-		float leftborder = Camera.main.ViewportToWorldPoint (new Vector3 (0, 0, viewDistance)).x + screenbound.x / 2;
-		float rightborder = Camera.main.ViewportToWorldPoint (new Vector3 (1, 0, viewDistance)).x - screenbound.x / 2;
-		float topboarder = Camera.main.ViewportToWorldPoint (new Vector3 (0, 0, viewDistance)).y + screenbound.y / 2;
-		float bottomborder = Camera.main.ViewportToWorldPoint (new Vector3 (0, 1, viewDistance)).y - screenbound.y / 2;
+		float leftborder = Camera.main.ViewportToWorldPoint (new Vector3 (0, 0, viewDistance)).x + playerSize.x / 2;
+		float rightborder = Camera.main.ViewportToWorldPoint (new Vector3 (1, 0, viewDistance)).x - playerSize.x / 2;
+		float bottomborder = Camera.main.ViewportToWorldPoint (new Vector3 (0, 0, viewDistance)).y + playerSize.y / 2;
+		float topborder = Camera.main.ViewportToWorldPoint (new Vector3 (0, 1, viewDistance)).y - playerSize.y / 2;
 
 
 		
@@ -147,19 +147,19 @@ public class PlayerTwoSecondStage : MonoBehaviour {
 		// inside each edge.
 		if(!isleftEnemydied && !isrightEnemydied && isPlayerRunning || (isleftEnemydied && !isrightEnemydied && isPlayerRunning) || (!isleftEnemydied && isrightEnemydied && isPlayerRunning))
 		{
-			transform.position = new Vector3 (Mathf.Clamp (transform.position.x, leftborder+1.1f, rightborder-1.1f), Mathf.Clamp (transform.position.y, topboarder, bottomborder), transform.position.z);
+			transform.position = new Vector3 (Mathf.Clamp (transform.position.x, leftborder+1.1f, rightborder-1.1f), Mathf.Clamp (transform.position.y, bottomborder, topborder), transform.position.z);
 		}
 
 		if(!isPlayerRunning)
 		{
-			transform.position = new Vector3 (Mathf.Clamp (transform.position.x, leftborder, rightborder), Mathf.Clamp (transform.position.y, topboarder, bottomborder), transform.position.z);
+			transform.position = new Vector3 (Mathf.Clamp (transform.position.x, leftborder, rightborder), Mathf.Clamp (transform.position.y, bottomborder, topborder), transform.position.z);
 		}
 
 		// With both archers dead this fixed -7..10 range applies last in the frame, so it replaces
 		// the screen-based clamps.
 		if(isleftEnemydied && isrightEnemydied)
 		{
-			transform.position = new Vector3 (Mathf.Clamp (transform.position.x, -7f, 10f), Mathf.Clamp (transform.position.y, topboarder, bottomborder), transform.position.z);
+			transform.position = new Vector3 (Mathf.Clamp (transform.position.x, -7f, 10f), Mathf.Clamp (transform.position.y, bottomborder, topborder), transform.position.z);
 			if(arraowIndication!=null)
 			{
 				arraowIndication.SetActive(true);
