@@ -272,17 +272,17 @@ public class PlayAnimation : MonoBehaviour {
 		}
 	}
 	
-	void playerMovement(float horizontalHeight)
+	void playerMovement(float horizontalInput)
 	{
 		Vector2 velocity = playerRigidBody.velocity;
-		velocity.x = horizontalHeight * speed;
+		velocity.x = horizontalInput * speed;
 
 		playerRigidBody.velocity = velocity;
-		print ("Yes printing..." + horizontalHeight);
+		print ("Yes printing..." + horizontalInput);
 		
 		// Input is compared with exactly 1 and -1, so the walk animations and footsteps only react
 		// to full left or right input and not to fractional values.
-		if (horizontalHeight == 1) 
+		if (horizontalInput == 1) 
 		{
 			rightcount++;
 			anim.SetInteger ("rightspeed",1);
@@ -294,7 +294,7 @@ public class PlayAnimation : MonoBehaviour {
 			anim.SetInteger("rightspeed", 0);
 		}
 		
-		if (horizontalHeight == -1) 
+		if (horizontalInput == -1) 
 		{
 			anim.SetInteger ("leftspeed",-1);
 			if(!am.footstepsSound.isPlaying)

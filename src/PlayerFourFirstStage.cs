@@ -252,12 +252,12 @@ public class PlayerFourFirstStage : MonoBehaviour
 	}
 
 
-	void playerMovement(float horizontalHeight)
+	void playerMovement(float horizontalInput)
 	{
 		
 		Vector2 playerMove = playerRigidBody.velocity;
 		
-		playerMove.x = horizontalHeight * speed;
+		playerMove.x = horizontalInput * speed;
 		
 		playerRigidBody.velocity = playerMove;
 
@@ -278,7 +278,7 @@ public class PlayerFourFirstStage : MonoBehaviour
 
 		// Exact comparisons, so only inputs of exactly 1 or -1 drive the walk animations and
 		// footsteps.
-		if (horizontalHeight == 1) {
+		if (horizontalInput == 1) {
 			rightcount++;
 			
 			if (!am.footstepsSound.isPlaying && !isPlayerJumpedForFlyStopMusic) {
@@ -295,7 +295,7 @@ public class PlayerFourFirstStage : MonoBehaviour
 			anim.SetInteger ("rightspeed", 0);
 		}
 
-		if (horizontalHeight == -1) {
+		if (horizontalInput == -1) {
 			if (!am.footstepsSound.isPlaying && !isPlayerJumpedForFlyStopMusic) {
 				am.footstepsSound.Play ();
 				

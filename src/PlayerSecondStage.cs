@@ -294,21 +294,21 @@ public class PlayerSecondStage : MonoBehaviour {
 		}
 	}
 
-	void playerMovement(float horizontalHeight)
+	void playerMovement(float horizontalInput)
 	{
 	
 		
 		
 		
         Vector2 velocity = playerRigidBody.velocity;
-		velocity.x = horizontalHeight*speed;
+		velocity.x = horizontalInput*speed;
 		playerRigidBody.velocity = velocity;
 		
         
 		
 		// Exact comparison: only inputs of exactly 1 or -1 count as walking; other values move the
 		// body but play no walk animation.
-		if(horizontalHeight == 1f)
+		if(horizontalInput == 1f)
 		{
 			 rightcount ++;
 			// Counts physics steps walking right; after 100 of them the left enemy spawns once,
@@ -344,7 +344,7 @@ public class PlayerSecondStage : MonoBehaviour {
 			
 		}
 
-		if(horizontalHeight == -1f)
+		if(horizontalInput == -1f)
 		{
 			if(!am.footstepsSound.isPlaying)
 			{

@@ -339,11 +339,11 @@ public class PlayerThreeFirstStage : MonoBehaviour {
     #endregion
 
 
-    void playerMovement(float horizontalHeight)
+    void playerMovement(float horizontalInput)
     {
 
         Vector2 vel = playerRigidBody.velocity;
-        vel.x = horizontalHeight * speed;
+        vel.x = horizontalInput * speed;
         playerRigidBody.velocity = vel;
 
 
@@ -358,7 +358,7 @@ public class PlayerThreeFirstStage : MonoBehaviour {
 
         // The input is compared exactly with 1 and -1, so analog values in between change the
         // velocity but not the animations or counters.
-        if (horizontalHeight == 1)
+        if (horizontalInput == 1)
         {
         
 
@@ -389,7 +389,7 @@ public class PlayerThreeFirstStage : MonoBehaviour {
         {
             anim.SetInteger("rightspeed", 0);
         }
-        if (horizontalHeight == -1)
+        if (horizontalInput == -1)
         {
             if (!am.footstepsSound.isPlaying && !isPlayerJumpedForFlyStopMusic)
             {

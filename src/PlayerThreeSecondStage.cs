@@ -355,12 +355,12 @@ public class PlayerThreeSecondStage : MonoBehaviour
         }
     }
 
-    private void playerMovement(float horizontalHeight)
+    private void playerMovement(float horizontalInput)
     {
         Vector2 tempVelocity = playerRigidBody.velocity;
         // Only x velocity is overwritten. y is kept so gravity and jump force carry over between
         // steps.
-        tempVelocity.x = horizontalHeight * speed;
+        tempVelocity.x = horizontalInput * speed;
         playerRigidBody.velocity = tempVelocity;
 
         if (isGrounded && jump)
@@ -374,7 +374,7 @@ public class PlayerThreeSecondStage : MonoBehaviour
 
         // Exact float compare: only full-right input of 1 counts. Analog values in between animate
         // neither direction.
-        if (horizontalHeight == 1f)
+        if (horizontalInput == 1f)
         {
             rightcount++;
             // Counts physics steps of holding right. After 100 of them the left enemy appears
@@ -416,7 +416,7 @@ public class PlayerThreeSecondStage : MonoBehaviour
 
 
 
-        if (horizontalHeight == -1f)
+        if (horizontalInput == -1f)
         {
             if (!am.footstepsSound.isPlaying && !isPlayerJumpedForFlyStopMusic)
             {

@@ -306,15 +306,15 @@ public class PlayerTwoFirstStage : MonoBehaviour {
 
     }
 
-    void playerMovement(float horizontalHeight)
+    void playerMovement(float horizontalInput)
     {
         Vector2 velocity = playerRigidBody.velocity;
-        velocity.x = horizontalHeight * speed;
+        velocity.x = horizontalInput * speed;
         playerRigidBody.velocity = velocity;
 
         // Only exactly 1 or -1 counts as running. Any other input value changes the velocity but
         // plays no run animation or footsteps.
-        if (horizontalHeight == 1.0f)
+        if (horizontalInput == 1.0f)
         {
             rightcount = rightcount + 1;
 
@@ -342,7 +342,7 @@ public class PlayerTwoFirstStage : MonoBehaviour {
             anim.SetInteger("rightspeed", 0);
         }
 
-        if (horizontalHeight == -1.0f)
+        if (horizontalInput == -1.0f)
         {
             if (!am.footstepsSound.isPlaying)
             {

@@ -258,12 +258,12 @@ public class PlayerTwoSecondStage : MonoBehaviour {
 	//-1 for move towards left
 	//0 stay as idle
 	//Method is called in fixedUpdate which is physics relaeted method
-	void playerMovement(float horizontalHeight){
+	void playerMovement(float horizontalInput){
 		Vector2 playerVelocity = playerRigidBody.velocity;
-		playerVelocity.x = horizontalHeight * speed;
+		playerVelocity.x = horizontalInput * speed;
 		playerRigidBody.velocity = playerVelocity;
 		// Exact comparison with 1 and -1, so only full-strength input counts as walking.
-		if (horizontalHeight == 1) 
+		if (horizontalInput == 1) 
 		{
 			rightcount++;
 			leftEnemeyGeneratecount=leftEnemeyGeneratecount-1;
@@ -287,7 +287,7 @@ public class PlayerTwoSecondStage : MonoBehaviour {
 		{
 			anim.SetInteger("rightspeed",0);
 		}
-		if (horizontalHeight == -1) 
+		if (horizontalInput == -1) 
 		{
 			if(am.footstepsSound.isPlaying==false)
 			{
