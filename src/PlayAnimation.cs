@@ -395,8 +395,7 @@ public class PlayAnimation : MonoBehaviour {
 			{
 				am.mainPlayerDied.Play();
 				PlayerPrefs.SetString("gameplayedtime",gamePlayedTime);
-				Vector3 southVector = new Vector3(0,-0.5f,0);
-				player.transform.position += southVector;
+				player.transform.position += new Vector3(0,-0.5f,0);
 				anim.SetInteger("playerdiedright",1);
 				StartCoroutine(LoadDelayLevel("DiedWithArrow",.5f));
 
@@ -436,8 +435,7 @@ public class PlayAnimation : MonoBehaviour {
 			{
 				am.mainPlayerDied.Play();
 				PlayerPrefs.SetString("gameplayedtime",gamePlayedTime);
-				Vector3 southVector = new Vector3(0,-0.5f,0);
-				player.transform.position += southVector;
+				player.transform.position += new Vector3(0,-0.5f,0);
 				anim.SetInteger("playerdiedleft",1);
 				StartCoroutine(LoadDelayLevel("DiedWithArrow",.5f));
 				

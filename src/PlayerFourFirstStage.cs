@@ -466,9 +466,8 @@ public class PlayerFourFirstStage : MonoBehaviour
 				PlayerPrefs.SetString("gameplayedtime", gamePlayedTime);
 				am.mainPlayerDied.Play(); 
 				
-				Vector3 moveplayerleft = new Vector3 (0, -0.33f, 0);
 				
-				Player.transform.position += moveplayerleft;
+				Player.transform.position += new Vector3 (0, -0.33f, 0);
 				anim.SetInteger("playerfatdied", 1);
 				StartCoroutine (LoadDelayLevel ("DiedWithFatVillen", 0.5f));
 			}

@@ -463,9 +463,8 @@ public class PlayerSecondStage : MonoBehaviour {
 				am.mainPlayerDied.Play();
 				// Play time is stored before the death scene loads so that scene can show it.
 				PlayerPrefs.SetString("gameplayedtime",gamePlayedTime);
-				Vector3 pos = new Vector3(0f,-0.5f,0f);
 				
-				player.transform.position += pos;
+				player.transform.position += new Vector3(0f,-0.5f,0f);
 				
 				
 				anim.SetInteger("playerdiedright",1); 
@@ -511,9 +510,8 @@ public class PlayerSecondStage : MonoBehaviour {
 			{
 				am.mainPlayerDied.Play();
 				PlayerPrefs.SetString("gameplayedtime",gamePlayedTime);
-				Vector3 pos = new Vector3(0f,-0.5f,0f);
 				
-				player.transform.position += pos;
+				player.transform.position += new Vector3(0f,-0.5f,0f);
 				anim.SetInteger("playerdiedleft",1); 
 				
 				StartCoroutine(LoadDelayLevel("DiedWithArrow",0.5f));

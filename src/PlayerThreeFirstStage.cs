@@ -521,8 +521,7 @@ public class PlayerThreeFirstStage : MonoBehaviour {
                 PlayerPrefs.SetString("gameplayedtime", gamePlayedTime);
                 am.mainPlayerDied.Play();
                 //Player Shifting Down side
-                Vector3 position = new Vector3(0, -0.5f, 0);
-                Player.transform.position += position;
+                Player.transform.position += new Vector3(0, -0.5f, 0);
                 anim.SetInteger("playerdiedright", 1);
                
                 StartCoroutine(LoadDelayLevel("DiedWithArrow", 0.5f));
@@ -575,8 +574,7 @@ public class PlayerThreeFirstStage : MonoBehaviour {
                 am.mainPlayerDied.Play();
 
                 //Player Shifting Down side
-                Vector3 position = new Vector3(0, -0.5f, 0);
-                Player.transform.position += position;
+                Player.transform.position += new Vector3(0, -0.5f, 0);
                  anim.SetInteger("playerdiedleft", 1);
                  StartCoroutine(LoadDelayLevel("DiedWithArrow", 0.5f));
                 

@@ -553,8 +553,7 @@ public class PlayerThreeSecondStage : MonoBehaviour
                 PlayerPrefs.SetString("gameplayedtime",gamePlayedTime);
               
 				am.mainPlayerDied.Play();
-                Vector3 tempPosition = new Vector3(0f, -0.5f, 0f);
-                Player.transform.position = Player.transform.position + tempPosition;
+                Player.transform.position = Player.transform.position + new Vector3(0f, -0.5f, 0f);
 
                 anim.SetInteger("playerdiedright", 1);
                 StartCoroutine(LoadDelayLevel("DiedWithArrow", 0.5f));
@@ -604,8 +603,7 @@ public class PlayerThreeSecondStage : MonoBehaviour
                 PlayerPrefs.SetString("gameplayedtime",gamePlayedTime);
                
 				am.mainPlayerDied.Play();
-                Vector3 tempPostiion = new Vector3(0f, -0.5f, 0f);
-                Player.transform.position = Player.transform.position + tempPostiion;
+                Player.transform.position = Player.transform.position + new Vector3(0f, -0.5f, 0f);
                 anim.SetInteger("playerdiedleft", 1);
                 StartCoroutine(LoadDelayLevel("DiedWithArrow", 0.5f));
             }

@@ -477,9 +477,8 @@ public class PlayerTwoFirstStage : MonoBehaviour {
 
                     am.mainPlayerDied.Play();
                     PlayerPrefs.SetString("gameplayedtime", this.gamePlayedTime);
-                    Vector3 atVector3 = new Vector3(0, -0.5f, 0);
 
-                    player.transform.position = player.transform.position + atVector3;
+                    player.transform.position = player.transform.position + new Vector3(0, -0.5f, 0);
 
                     anim.SetInteger("playerdiedright", 1);
                     // The short delay gives the death sound and animation time to play before the
@@ -533,9 +532,8 @@ public class PlayerTwoFirstStage : MonoBehaviour {
                     PlayerPrefs.SetString("gameplayedtime", this.gamePlayedTime);
 					
 					
-                    Vector3 atVector3 = new Vector3(0, -0.5f, 0);
 
-                    player.transform.position = player.transform.position + atVector3;
+                    player.transform.position = player.transform.position + new Vector3(0, -0.5f, 0);
 
                     anim.SetInteger("playerdiedleft", 1);
                     StartCoroutine(LoadDelayLevel("DiedWithArrow", 0.5f));

@@ -407,8 +407,7 @@ public class PlayerTwoSecondStage : MonoBehaviour {
 			{
 				am.mainPlayerDied.Play();
 				PlayerPrefs.SetString("gameplayedtime",gamePlayedTime);
-				Vector3 updatedPlayerPos=new Vector3(0f,-0.5f,0f);
-				player.transform.position+=updatedPlayerPos;
+				player.transform.position+=new Vector3(0f,-0.5f,0f);
 				anim.SetInteger("playerdiedright",1);
 				StartCoroutine(LoadDelayLevel("DiedWithArrow",0.5f));
 			}
@@ -452,8 +451,7 @@ public class PlayerTwoSecondStage : MonoBehaviour {
 			{
 				am.mainPlayerDied.Play();
 				PlayerPrefs.SetString("gameplayedtime",gamePlayedTime);
-				Vector3 updatedPlayerPos=new Vector3(0f,-0.5f,0f);
-				player.transform.position+=updatedPlayerPos;
+				player.transform.position+=new Vector3(0f,-0.5f,0f);
 				anim.SetInteger("playerdiedleft",1);
 				StartCoroutine(LoadDelayLevel("DiedWithArrow",0.5f));
 
