@@ -734,10 +734,10 @@ public class PlayerFourFirstStage : MonoBehaviour
 	{
 		secondsCount += Time.deltaTime;
 		
-		TimeSpan ms = TimeSpan.FromSeconds (secondsCount);
+		TimeSpan time = TimeSpan.FromSeconds (secondsCount);
 		
 		// Hours wrap past 23, since TimeSpan.Hours excludes whole days.
-		gamePlayedTime = string.Format("{0:D2}:{1:D2}:{2:D2}", ms.Hours, ms.Minutes, ms.Seconds);
+		gamePlayedTime = string.Format("{0:D2}:{1:D2}:{2:D2}", time.Hours, time.Minutes, time.Seconds);
 		timeShowerText.text = gamePlayedTime;
 	}
 
